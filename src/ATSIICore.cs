@@ -31,11 +31,8 @@ namespace ATSIICore
 
 	public class InstrumentOptions
 	{
-		private readonly IINIFileFactory m_iniFileFactory;
-
 		public InstrumentOptions(IINIFileFactory iniFileFactory)
 		{
-			m_iniFileFactory = iniFileFactory;
 		}
 	}
 
@@ -59,11 +56,8 @@ namespace ATSIICore.Util
 
 	public class PressToolOptionsFromIniFile : IMeasurementOptions
 	{
-		private readonly IINIFileFactory m_iniFileFactory;
-
 		public PressToolOptionsFromIniFile(IINIFileFactory iniFileFactory)
 		{
-			m_iniFileFactory = iniFileFactory;
 		}
 	}
 }

@@ -39,6 +39,7 @@ namespace ProfileTargetEditor
 		private ProfilingTargetDataSourceFactory m_store;
 		private UserShower m_shower;
 		private Form m_mainForm;
+		private static Exception s_failure;
 
 		[SetUp]
 		public void SetUp()
@@ -51,6 +52,7 @@ namespace ProfileTargetEditor
 			m_mainForm = new Form();
 			Program.JoinMainForm(m_mainForm, m_store, new TestingINIFileFactory(), m_shower);
 			m_mainForm.Show();
+			s_failure = null;
 		}
 
 		[TearDown]
@@ -58,6 +60,7 @@ namespace ProfileTargetEditor
 		{
 			m_mainForm.Close();
 			Directory.Delete(m_folder, true);
+			Assert.IsNull(s_failure);
 		}
 
 		private static T Find<T>(Control parent, string name) where T : Control
@@ -75,7 +78,7 @@ namespace ProfileTargetEditor
 			Find<ListBox>(m_mainForm, "m_listBox").SelectedIndex = index;
 		}
 
-		// Acts on the dialog of type T once it is shown.
+		// Acts on the dialog of type T once it is shown; a failure closes it and fails the test.
 		private static void WhenShown<T>(Action<T> act) where T : Form
 		{
 			EventHandler idle = null;
@@ -85,7 +88,15 @@ namespace ProfileTargetEditor
 				if (form != null)
 				{
 					Application.Idle -= idle;
-					act(form);
+					try
+					{
+						act(form);
+					}
+					catch (Exception ex)
+					{
+						s_failure = ex;
+						form.Close();
+					}
 				}
 			};
 			Application.Idle += idle;
@@ -163,7 +174,7 @@ namespace ProfileTargetEditor
 		{
 			int iLibrary = -1;
 			Color inkWell1 = Color.Empty;
-			bool bSaveEnabled = false;
+			bool bSaveEnabled = false, bCustomSizeShown = false;
 			float fPreInkLimit = 0;
 			Select(0);
 			WhenShown<InkChooserForm>(chooser =>
@@ -171,14 +182,18 @@ namespace ProfileTargetEditor
 				iLibrary = Find<ListBox>(chooser, "m_listLibraries").SelectedIndex;
 				inkWell1 = Find<Button>(chooser, "m_btnInkWell1").BackColor;
 				bSaveEnabled = Find<Button>(chooser, "m_btnSave").Enabled;
-				Find<Button>(chooser, "m_btnInkWell2").PerformClick();
-				Find<ListBox>(chooser, "m_listColors").SelectedIndex = 2;
+				for (int inkWell = 2; inkWell >= 1; inkWell--)
+				{
+					Find<Button>(chooser, "m_btnInkWell" + inkWell).PerformClick();
+					Find<ListBox>(chooser, "m_listColors").SelectedIndex = 2;
+				}
 				Find<Button>(chooser, "m_btnSave").PerformClick();
 			});
 			WhenShown<DlgProfileTargetSecondCreate>(page =>
 			{
 				fPreInkLimit = ((IProfileTargetSecondCreateView)page).PreInkLimiting;
 				Find<Button>(page, "m_btnCustomAperture").PerformClick();
+				bCustomSizeShown = Find<Control>(page, "m_btnCustomWidth").Visible;
 				Find<Button>(page, "m_btnSaveTarget").PerformClick();
 			});
 			Click("Edit");
@@ -187,7 +202,8 @@ namespace ProfileTargetEditor
 			Assert.AreEqual(Color.FromArgb(253, 120, 0).ToArgb(), inkWell1.ToArgb());
 			Assert.IsTrue(bSaveEnabled);
 			Assert.AreEqual(250f, fPreInkLimit);
-			CollectionAssert.AreEqual(new[] { "Orange", "Violet" }, chart.SpotColors.Select(spot => spot.ClrName));
+			Assert.IsTrue(bCustomSizeShown);
+			CollectionAssert.AreEqual(new[] { "Violet", "Violet" }, chart.SpotColors.Select(spot => spot.ClrName));
 			Assert.AreEqual(eApertureType.CUSTOM, chart.Aperture);
 		}
 
