@@ -107,6 +107,7 @@ namespace ProfileTargetEditor
 				}
 				else
 				{
+					int spotidxBefore = spotidx;
 					for ( int i = 0; i < targetColorList.Count; i ++ )
 					{
 						ATSIICore.Targets.TargetColor targetColor = ( ATSIICore.Targets.TargetColor ) targetColorList [i];
@@ -115,6 +116,10 @@ namespace ProfileTargetEditor
 							SetFoundSpotColor ( targetColor , ref spotidx ) ;
 							break;
 						}
+					}
+					if ( spotidx == spotidxBefore )
+					{
+						spotidx++;
 					}
 				}
 			}

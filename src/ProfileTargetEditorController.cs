@@ -260,13 +260,15 @@ namespace ProfileTargetEditor
 				try
 				{
 					System.Runtime.Serialization.Formatters.Soap.SoapFormatter ssc = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter() ;
+					ssc.Binder = new ProfilingTargetBinder ( ) ;
+					ssc.SurrogateSelector = new ProfilingTargetBinder ( ) ;
 					ProfilingTargetItem profile  = ( ProfilingTargetItem ) ssc.Deserialize( fs ) ;
 					if ( m_modelProfile.WriteProfilingTarget( profile ) == false )
 					{
 						m_shower.PopupMessageBox ( string.Format(ResourceBundleProfileTargetEditor.GetResourceBundleProfileTargetEditor().GetString("The database already contains a Profile Chart named {0}."), profile.Name) ) ;
 					}
 				}
-				catch ( System.Runtime.Serialization.SerializationException se )
+				catch ( System.Exception se )
 				{
 					m_shower.PopupMessageBox ( se.Message + ResourceBundleProfileTargetEditor.GetResourceBundleProfileTargetEditor().GetString("An error has occurred while importing a profiling chart.")) ;
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using ProfileLibraryMPL;
 
@@ -93,6 +94,41 @@ namespace ATSIICore.Profiling
 		private string GetPath(string name)
 		{
 			return Path.Combine(m_folder, name + ".xml");
+		}
+	}
+
+	// Lets a chart file build only the types that a chart is made of. Mono's SoapFormatter asks
+	// the binder only for types outside mscorlib, so the class refuses those as a surrogate selector.
+	public class ProfilingTargetBinder : SerializationBinder, ISurrogateSelector
+	{
+		private static readonly Type[] s_types = { typeof(ProfilingTargetItem), typeof(SpotColor), typeof(SpotColor[]), typeof(eApertureType), typeof(ItemNumberOfPatchLow), typeof(ItemNumberOfPatchMedium), typeof(ItemNumberOfPatchHigh), typeof(string), typeof(int), typeof(float), typeof(double) };
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			foreach (Type type in s_types)
+			{
+				if (type.FullName == typeName)
+				{
+					return type;
+				}
+			}
+			throw new SerializationException(typeName + " is not part of a profile chart.");
+		}
+
+		public ISerializationSurrogate GetSurrogate(Type type, StreamingContext context, out ISurrogateSelector selector)
+		{
+			BindToType(type.Assembly.FullName, type.FullName);
+			selector = null;
+			return null;
+		}
+
+		public void ChainSelector(ISurrogateSelector selector)
+		{
+		}
+
+		public ISurrogateSelector GetNextSelector()
+		{
+			return null;
 		}
 	}
 

@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using ATSIICore.Profiling;
 using ATSIICore.Targets;
@@ -35,6 +37,15 @@ namespace ProfileTargetEditor
 			public override string PopupImportFileDialog(string filter, string libraryType, string folder) { ImportFolder = folder; return FileName; }
 		}
 
+		[Serializable]
+		private class NotAChart
+		{
+			public static bool Built;
+
+			[OnDeserialized]
+			private void OnDeserialized(StreamingContext context) { Built = true; }
+		}
+
 		private string m_folder;
 		private ProfilingTargetDataSourceFactory m_store;
 		private UserShower m_shower;
@@ -46,7 +57,7 @@ namespace ProfileTargetEditor
 		{
 			m_folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			m_store = new ProfilingTargetDataSourceFactory(Path.Combine(m_folder, "Charts"));
-			m_store.SaveTarget(new ProfilingTargetItem { Name = "A", PreInkLimit = 250, SpotColors = new[] { new SpotColor(0, "Spot Colors", "Orange"), new SpotColor(1, "Spot Colors", "Green") } });
+			m_store.SaveTarget(new ProfilingTargetItem { Name = "A", PreInkLimit = 250, SpotColors = new[] { new SpotColor(0, "Spot Colors", "Orange"), new SpotColor(1, "Spot Colors", "Gold"), new SpotColor(2, "Spot Colors", "Green") } });
 			m_store.SaveTarget(new ProfilingTargetItem { Name = "B" });
 			m_shower = new UserShower();
 			m_mainForm = new Form();
@@ -173,14 +184,15 @@ namespace ProfileTargetEditor
 		public void Edit_ShowsTheChartAndStoresWhatIsChanged()
 		{
 			int iLibrary = -1;
-			Color inkWell1 = Color.Empty;
-			bool bSaveEnabled = false, bCustomSizeShown = false;
+			Color inkWell1 = Color.Empty, inkWell3 = Color.Empty;
+			bool bSaveEnabled = true, bCustomSizeShown = false;
 			float fPreInkLimit = 0;
 			Select(0);
 			WhenShown<InkChooserForm>(chooser =>
 			{
 				iLibrary = Find<ListBox>(chooser, "m_listLibraries").SelectedIndex;
 				inkWell1 = Find<Button>(chooser, "m_btnInkWell1").BackColor;
+				inkWell3 = Find<Button>(chooser, "m_btnInkWell3").BackColor;
 				bSaveEnabled = Find<Button>(chooser, "m_btnSave").Enabled;
 				for (int inkWell = 2; inkWell >= 1; inkWell--)
 				{
@@ -200,10 +212,11 @@ namespace ProfileTargetEditor
 			ProfilingTargetItem chart = m_store.ReadTarget("A");
 			Assert.AreEqual(1, iLibrary);
 			Assert.AreEqual(Color.FromArgb(253, 120, 0).ToArgb(), inkWell1.ToArgb());
-			Assert.IsTrue(bSaveEnabled);
+			Assert.AreEqual(Color.FromArgb(0, 148, 81).ToArgb(), inkWell3.ToArgb());
+			Assert.IsFalse(bSaveEnabled);
 			Assert.AreEqual(250f, fPreInkLimit);
 			Assert.IsTrue(bCustomSizeShown);
-			CollectionAssert.AreEqual(new[] { "Violet", "Violet" }, chart.SpotColors.Select(spot => spot.ClrName));
+			CollectionAssert.AreEqual(new[] { "Violet", "Violet", "Green" }, chart.SpotColors.Select(spot => spot.ClrName));
 			Assert.AreEqual(eApertureType.CUSTOM, chart.Aperture);
 		}
 
@@ -265,13 +278,21 @@ namespace ProfileTargetEditor
 			m_store.DeleteTarget("A");
 			Click("Import");
 			Click("Import");
+			m_shower.FileName = Path.Combine(m_folder, "List.xml");
+			using (FileStream fs = File.Create(m_shower.FileName))
+			{
+				new SoapFormatter().Serialize(fs, new System.Collections.ArrayList { new NotAChart() });
+			}
+			Click("Import");
 			m_shower.FileName = Path.Combine(m_folder, "Charts", "B.xml");
 			File.WriteAllText(m_shower.FileName, File.ReadAllText(file).Replace("<PreInkLimit>", "<Unknown>1</Unknown><PreInkLimit>"));
 			Click("Import");
+			Assert.IsFalse(NotAChart.Built);
 			Assert.AreEqual(250f, m_store.ReadTarget("A").PreInkLimit);
 			Assert.AreEqual("A", m_shower.Messages[0]);
 			Assert.AreEqual("The database already contains a Profile Chart named A.", m_shower.Messages[1]);
-			StringAssert.EndsWith("An error has occurred while importing a profiling chart.", m_shower.Messages[2]);
+			StringAssert.StartsWith("System.Collections.ArrayList is not part of a profile chart.", m_shower.Messages[2]);
+			StringAssert.EndsWith("An error has occurred while importing a profiling chart.", m_shower.Messages[3]);
 			Assert.AreEqual(m_folder, m_shower.ImportFolder);
 		}
 
