@@ -109,8 +109,8 @@ namespace ProfileTargetEditor
             {
                 try
                 {
-                    ProfilingTargetItem onsetItem = m_modelProfile.GetProfilingSelectedTarget();
-                    m_modelProfile.LaunchEdit(m_userControl, onsetItem);
+                    ProfilingTargetItem selectedItem = m_modelProfile.GetProfilingSelectedTarget();
+                    m_modelProfile.LaunchEdit(m_userControl, selectedItem);
                 }
                 catch (Exception ex)
                 {
@@ -214,9 +214,9 @@ namespace ProfileTargetEditor
 		{
             if (m_model.IsItemSelectionListSelected)
             {
-                ProfilingTargetItem onsetItem = m_modelProfile.GetProfilingSelectedTarget();
+                ProfilingTargetItem selectedItem = m_modelProfile.GetProfilingSelectedTarget();
 
-                string fileName = m_shower.PopupExportFileDialogWithDefaultFileName(m_model.GetFileFilterString(false), onsetItem.Name);
+                string fileName = m_shower.PopupExportFileDialogWithDefaultFileName(m_model.GetFileFilterString(false), selectedItem.Name);
                 if (fileName != null)
                 {
                     System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
@@ -224,7 +224,7 @@ namespace ProfileTargetEditor
 
                     try
                     {
-                        ssc.Serialize(fs, onsetItem);
+                        ssc.Serialize(fs, selectedItem);
                     }
                     catch (System.Runtime.Serialization.SerializationException)
                     {
@@ -328,9 +328,9 @@ namespace ProfileTargetEditor
 			public class ProfileTargetEditorModelMock : ProfileTargetEditorModel
 			{
 				public ProfilingTargetDataSourceFactoryMock  m_targetDataFactory = null;
-				public bool													bCreateLaucherCalled				= false;
+				public bool													bCreateLauncherCalled				= false;
 				public Exception											m_error								= null;
-				public bool													m_bEditLanucherCalled				= false;
+				public bool													m_bEditLauncherCalled				= false;
 				public ProfilingTargetItem								m_targetProfilingItem				= null;
 				public bool													m_bIsItemSelectionListSelected		= false;
 				public int													m_iSelectedIndex					= 0;
@@ -355,7 +355,7 @@ namespace ProfileTargetEditor
 					{
 						if ( window != null )
 						{
-							m_bEditLanucherCalled			= true;
+							m_bEditLauncherCalled			= true;
 							m_targetProfilingItem			= item;
 						}
 					}
@@ -371,7 +371,7 @@ namespace ProfileTargetEditor
 					{
 						if ( window != null )
 						{
-							bCreateLaucherCalled			= true;
+							bCreateLauncherCalled			= true;
 							m_targetProfilingItem			= item;
 						}
 					}
@@ -444,7 +444,6 @@ namespace ProfileTargetEditor
 				public bool										m_bYesNoResult						 = false;
 				public bool										m_bPopupYesNoMessageBoxCalled		 = false;
 				public bool										bPopupDlgAndBlock					 = false;
-				private System.Windows.Forms.DialogResult		result								 = System.Windows.Forms.DialogResult.None;
 				public ShowerMock() : base(null)
 				{}
 
@@ -467,8 +466,7 @@ namespace ProfileTargetEditor
 				public override System.Windows.Forms.DialogResult PopupDialogAndBlock(System.Windows.Forms.Form form)
 				{
 					bPopupDlgAndBlock							= true;
-					result										= System.Windows.Forms.DialogResult.Cancel;
-					return result;
+					return System.Windows.Forms.DialogResult.Cancel;
 				}
 			}
 				
@@ -530,7 +528,7 @@ namespace ProfileTargetEditor
 				this.m_actionsViewMock.RenameEnabled		= false;
 
 				m_editorController.CreateEventHandler ( );
-				Assert.IsTrue ( this.m_modelEditor.bCreateLaucherCalled ) ;
+				Assert.IsTrue ( this.m_modelEditor.bCreateLauncherCalled ) ;
 				Assert.AreEqual ( this.m_modelEditor.GetItemNames ( ).Count , this.m_userControl.m_ArrayListSelectionList.Count ) ;
 				Assert.IsTrue ( this.m_actionsViewMock.CreateEnabled ) ; 
 				Assert.IsTrue ( this.m_actionsViewMock.ImportEnabled ) ;
@@ -555,7 +553,7 @@ namespace ProfileTargetEditor
 				m_modelEditor.m_error						= new Exception ( "Error in launcher" ) ;
 				m_editorController.CreateEventHandler ( );
 				Assert.IsNotNull ( m_showerEditor.m_exError ) ;
-				Assert.IsFalse ( this.m_modelEditor.bCreateLaucherCalled ) ;
+				Assert.IsFalse ( this.m_modelEditor.bCreateLauncherCalled ) ;
 				Assert.AreEqual ( this.m_modelEditor.GetItemNames ( ).Count , this.m_userControl.m_ArrayListSelectionList.Count ) ;
 				Assert.IsTrue ( this.m_actionsViewMock.CreateEnabled ) ;
 				Assert.IsTrue ( this.m_actionsViewMock.ImportEnabled ) ;
@@ -570,7 +568,7 @@ namespace ProfileTargetEditor
 			{
 				this.m_modelEditor.m_bIsItemSelectionListSelected		= true;
 				m_editorController.EditEventHandler ( );
-				Assert.IsTrue ( this.m_modelEditor.m_bEditLanucherCalled ) ;
+				Assert.IsTrue ( this.m_modelEditor.m_bEditLauncherCalled ) ;
 				Assert.IsNotNull ( this.m_modelEditor.m_targetProfilingItem ) ;
 				Assert.IsTrue ( this.m_actionsViewMock.CreateEnabled ) ;
 				Assert.IsTrue ( this.m_actionsViewMock.ImportEnabled ) ;
@@ -604,7 +602,7 @@ namespace ProfileTargetEditor
 				Assert.IsTrue ( this.m_actionsViewMock.RenameEnabled ) ;
 			}
 
-			[Test()] public void test_DeleteProfilingTargetItemAcept ()
+			[Test()] public void test_DeleteProfilingTargetItemAccept ()
 			{
 				this.m_modelEditor.m_bIsItemSelectionListSelected		= true;
 				this.m_showerEditor.m_bYesNoResult						= true; // select 'Yes'
