@@ -26,24 +26,24 @@ namespace ProfileTargetEditor
 		private ProfilingTargetItem			m_profilingTarget;
 		
 		public InkColorChangerProfilingPresenter ( 
-			              IInkChooserView			inkColorChangerFrm ,
+			              IInkChooserView			inkChooserView ,
 						  ProfilingTargetItem		profilingTarget ,	
 						  ColorLibraryModel			colorLibraryModel,
 						  ProfilingInkUnitLabeler	inkUnitLabeler ,
 			              InkColorChangerModel		inkColorModel ,
-						  ColorLibraryControllerConstructor	colorlibraryController ,
+						  ColorLibraryControllerConstructor	colorLibraryControllerConstructor ,
 						  InkColorChangerConstructor	inkColorConstructor, 
-						  ATSIICore.ColorLibrary.ColorDataSourceFactory		datacolorFactory , 
+						  ATSIICore.ColorLibrary.ColorDataSourceFactory		colorDataSourceFactory , 
 						  ATSIICore.ATS2IniFile				ats2INIFile )
 		{
-			this._inkChooserView				= inkColorChangerFrm;
+			this._inkChooserView				= inkChooserView;
 			this.m_inkColorChangerModel			= inkColorModel;		
 			this.m_inkUnitLabeler				= inkUnitLabeler;	
 			this.m_inkColorChangerConstructor	= inkColorConstructor;
-			this.m_colorDataSourceFactory		= datacolorFactory;
+			this.m_colorDataSourceFactory		= colorDataSourceFactory;
 			this._ats2INIFile				= ats2INIFile;
 
-			this.m_colorLibraryControllerConstructor = colorlibraryController;
+			this.m_colorLibraryControllerConstructor = colorLibraryControllerConstructor;
 			this.m_profilingTarget = profilingTarget;
 			this.m_colorLibraryModel = colorLibraryModel;
 			AddListener();
