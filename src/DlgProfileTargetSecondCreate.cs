@@ -24,7 +24,7 @@ namespace ProfileTargetEditor
 		private ScalableLabel m_lblSmallAperture;
 		private ScalableLabel m_lblOutputTargetLength;
 		private BtnNumericEditable m_btnOutputTargetLength;
-		private ScalableLabel scalableLabel1;
+		private ScalableLabel m_lblPercentSymbol;
 		private BtnNumericEditable m_btnPreInkLimiting;
 		private ScalableLabel m_lblPreInkLimit;
 		private CtrlScalableListBox m_listBoxQuality;
@@ -56,7 +56,7 @@ namespace ProfileTargetEditor
 			this.m_lblMediumAperture = new XRite.UI.Scalable.Control.ScalableLabel();
 			this.m_lblSmallAperture = new XRite.UI.Scalable.Control.ScalableLabel();
 			this.m_btnOutputTargetLength = new XRite.UI.Scalable.Control.BtnNumericEditable();
-			this.scalableLabel1 = new XRite.UI.Scalable.Control.ScalableLabel();
+			this.m_lblPercentSymbol = new XRite.UI.Scalable.Control.ScalableLabel();
 			this.m_btnPreInkLimiting = new XRite.UI.Scalable.Control.BtnNumericEditable();
 			this.m_lblPreInkLimit = new XRite.UI.Scalable.Control.ScalableLabel();
 			this.m_listBoxQuality = new XRite.UI.Scalable.Control.CtrlScalableListBox();
@@ -218,17 +218,17 @@ namespace ProfileTargetEditor
 			this.m_btnOutputTargetLength.XRiteFontStyle = ((XRite.UI.EFontStyle)(2));
 			this.m_btnOutputTargetLength.XRiteFontType = ((XRite.UI.EFontType)(0));
 			// 
-			// scalableLabel1
+			// m_lblPercentSymbol
 			// 
-			this.scalableLabel1.BackColor = System.Drawing.Color.Transparent;
-			this.scalableLabel1.BorderColor = System.Drawing.Color.Red;
-			this.scalableLabel1.CausesValidation = false;
-			resources.ApplyResources(this.scalableLabel1, "scalableLabel1");
-			this.scalableLabel1.ForeColor = System.Drawing.Color.Black;
-			this.scalableLabel1.Name = "scalableLabel1";
-			this.scalableLabel1.PaintBorder = false;
-			this.scalableLabel1.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.scalableLabel1.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblPercentSymbol.BackColor = System.Drawing.Color.Transparent;
+			this.m_lblPercentSymbol.BorderColor = System.Drawing.Color.Red;
+			this.m_lblPercentSymbol.CausesValidation = false;
+			resources.ApplyResources(this.m_lblPercentSymbol, "m_lblPercentSymbol");
+			this.m_lblPercentSymbol.ForeColor = System.Drawing.Color.Black;
+			this.m_lblPercentSymbol.Name = "m_lblPercentSymbol";
+			this.m_lblPercentSymbol.PaintBorder = false;
+			this.m_lblPercentSymbol.XRiteFontSize = ((XRite.UI.EFontSize)(7));
+			this.m_lblPercentSymbol.XRiteFontType = ((XRite.UI.EFontType)(0));
 			// 
 			// m_btnPreInkLimiting
 			// 
@@ -406,7 +406,7 @@ namespace ProfileTargetEditor
 			this.Controls.Add(this.m_listBoxQuality);
 			this.Controls.Add(this.m_btnPreInkLimiting);
 			this.Controls.Add(this.m_lblPreInkLimit);
-			this.Controls.Add(this.scalableLabel1);
+			this.Controls.Add(this.m_lblPercentSymbol);
 			this.Controls.Add(this.m_btnOutputTargetLength);
 			this.Controls.Add(this.m_lblMediumAperture);
 			this.Controls.Add(this.m_btnMediumAperture);
@@ -432,7 +432,7 @@ namespace ProfileTargetEditor
 			this.Controls.SetChildIndex(this.m_btnMediumAperture, 0);
 			this.Controls.SetChildIndex(this.m_lblMediumAperture, 0);
 			this.Controls.SetChildIndex(this.m_btnOutputTargetLength, 0);
-			this.Controls.SetChildIndex(this.scalableLabel1, 0);
+			this.Controls.SetChildIndex(this.m_lblPercentSymbol, 0);
 			this.Controls.SetChildIndex(this.m_lblPreInkLimit, 0);
 			this.Controls.SetChildIndex(this.m_btnPreInkLimiting, 0);
 			this.Controls.SetChildIndex(this.m_listBoxQuality, 0);
