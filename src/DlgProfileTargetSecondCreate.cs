@@ -108,10 +108,10 @@ namespace ProfileTargetEditor
 			this.m_btnSaveTarget.Name = "m_btnSaveTarget";
 			this.m_btnSaveTarget.Selected = false;
 			this.m_btnSaveTarget.TextVerticalCentered = true;
-			this.m_btnSaveTarget.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnSaveTarget.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_btnSaveTarget.XRiteFontStyle = ((XRite.UI.EFontStyle)(0));
-			this.m_btnSaveTarget.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnSaveTarget.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnSaveTarget.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_btnSaveTarget.XRiteFontStyle = XRite.UI.EFontStyle.Regular;
+			this.m_btnSaveTarget.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			this.m_btnSaveTarget.Click += new System.EventHandler(this.m_btnSaveTarget_Click);
 			// 
 			// m_lblOutputTargetLength
@@ -123,8 +123,8 @@ namespace ProfileTargetEditor
 			this.m_lblOutputTargetLength.ForeColor = System.Drawing.Color.Black;
 			this.m_lblOutputTargetLength.Name = "m_lblOutputTargetLength";
 			this.m_lblOutputTargetLength.PaintBorder = false;
-			this.m_lblOutputTargetLength.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblOutputTargetLength.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblOutputTargetLength.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblOutputTargetLength.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_lblApertureSize
 			// 
@@ -135,8 +135,8 @@ namespace ProfileTargetEditor
 			this.m_lblApertureSize.ForeColor = System.Drawing.Color.Black;
 			this.m_lblApertureSize.Name = "m_lblApertureSize";
 			this.m_lblApertureSize.PaintBorder = false;
-			this.m_lblApertureSize.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblApertureSize.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblApertureSize.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblApertureSize.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_btnSmallAperture
 			// 
@@ -149,10 +149,10 @@ namespace ProfileTargetEditor
 			this.m_btnSmallAperture.Name = "m_btnSmallAperture";
 			this.m_btnSmallAperture.Selected = false;
 			this.m_btnSmallAperture.TextVerticalCentered = true;
-			this.m_btnSmallAperture.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnSmallAperture.XRiteFontSize = ((XRite.UI.EFontSize)(1));
-			this.m_btnSmallAperture.XRiteFontStyle = ((XRite.UI.EFontStyle)(0));
-			this.m_btnSmallAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnSmallAperture.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnSmallAperture.XRiteFontSize = XRite.UI.EFontSize.Small;
+			this.m_btnSmallAperture.XRiteFontStyle = XRite.UI.EFontStyle.Regular;
+			this.m_btnSmallAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			this.m_btnSmallAperture.Click += new System.EventHandler(this.m_btnSmallAperture_Click);
 			// 
 			// m_btnMediumAperture
@@ -166,10 +166,10 @@ namespace ProfileTargetEditor
 			this.m_btnMediumAperture.Name = "m_btnMediumAperture";
 			this.m_btnMediumAperture.Selected = false;
 			this.m_btnMediumAperture.TextVerticalCentered = true;
-			this.m_btnMediumAperture.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnMediumAperture.XRiteFontSize = ((XRite.UI.EFontSize)(1));
-			this.m_btnMediumAperture.XRiteFontStyle = ((XRite.UI.EFontStyle)(0));
-			this.m_btnMediumAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnMediumAperture.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnMediumAperture.XRiteFontSize = XRite.UI.EFontSize.Small;
+			this.m_btnMediumAperture.XRiteFontStyle = XRite.UI.EFontStyle.Regular;
+			this.m_btnMediumAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			this.m_btnMediumAperture.Click += new System.EventHandler(this.m_btnMediumAperture_Click);
 			// 
 			// m_lblMediumAperture
@@ -181,8 +181,8 @@ namespace ProfileTargetEditor
 			this.m_lblMediumAperture.ForeColor = System.Drawing.Color.Black;
 			this.m_lblMediumAperture.Name = "m_lblMediumAperture";
 			this.m_lblMediumAperture.PaintBorder = false;
-			this.m_lblMediumAperture.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblMediumAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblMediumAperture.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblMediumAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_lblSmallAperture
 			// 
@@ -193,8 +193,8 @@ namespace ProfileTargetEditor
 			this.m_lblSmallAperture.ForeColor = System.Drawing.Color.Black;
 			this.m_lblSmallAperture.Name = "m_lblSmallAperture";
 			this.m_lblSmallAperture.PaintBorder = false;
-			this.m_lblSmallAperture.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblSmallAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblSmallAperture.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblSmallAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_btnOutputTargetLength
 			// 
@@ -213,10 +213,10 @@ namespace ProfileTargetEditor
 			this.m_btnOutputTargetLength.PaintBorder = false;
 			this.m_btnOutputTargetLength.Selected = false;
 			this.m_btnOutputTargetLength.TextVerticalCentered = true;
-			this.m_btnOutputTargetLength.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnOutputTargetLength.XRiteFontSize = ((XRite.UI.EFontSize)(4));
-			this.m_btnOutputTargetLength.XRiteFontStyle = ((XRite.UI.EFontStyle)(2));
-			this.m_btnOutputTargetLength.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnOutputTargetLength.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnOutputTargetLength.XRiteFontSize = XRite.UI.EFontSize.Medium;
+			this.m_btnOutputTargetLength.XRiteFontStyle = XRite.UI.EFontStyle.Italic;
+			this.m_btnOutputTargetLength.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_lblPercentSymbol
 			// 
@@ -227,8 +227,8 @@ namespace ProfileTargetEditor
 			this.m_lblPercentSymbol.ForeColor = System.Drawing.Color.Black;
 			this.m_lblPercentSymbol.Name = "m_lblPercentSymbol";
 			this.m_lblPercentSymbol.PaintBorder = false;
-			this.m_lblPercentSymbol.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblPercentSymbol.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblPercentSymbol.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblPercentSymbol.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_btnPreInkLimiting
 			// 
@@ -247,10 +247,10 @@ namespace ProfileTargetEditor
 			this.m_btnPreInkLimiting.PaintBorder = false;
 			this.m_btnPreInkLimiting.Selected = false;
 			this.m_btnPreInkLimiting.TextVerticalCentered = true;
-			this.m_btnPreInkLimiting.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnPreInkLimiting.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_btnPreInkLimiting.XRiteFontStyle = ((XRite.UI.EFontStyle)(2));
-			this.m_btnPreInkLimiting.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnPreInkLimiting.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnPreInkLimiting.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_btnPreInkLimiting.XRiteFontStyle = XRite.UI.EFontStyle.Italic;
+			this.m_btnPreInkLimiting.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			this.m_btnPreInkLimiting.eValueChanged += new XRite.UI.Scalable.Control.BtnNumericEditable.ValueChangedDelegate(this.m_btnPreInkLimiting_eValueChanged);
 			// 
 			// m_lblPreInkLimit
@@ -262,8 +262,8 @@ namespace ProfileTargetEditor
 			this.m_lblPreInkLimit.ForeColor = System.Drawing.Color.Black;
 			this.m_lblPreInkLimit.Name = "m_lblPreInkLimit";
 			this.m_lblPreInkLimit.PaintBorder = false;
-			this.m_lblPreInkLimit.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblPreInkLimit.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblPreInkLimit.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblPreInkLimit.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_listBoxQuality
 			// 
@@ -287,8 +287,8 @@ namespace ProfileTargetEditor
 			this.m_lblDPAperture.ForeColor = System.Drawing.Color.Black;
 			this.m_lblDPAperture.Name = "m_lblDPAperture";
 			this.m_lblDPAperture.PaintBorder = false;
-			this.m_lblDPAperture.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblDPAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblDPAperture.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblDPAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_btnDPAperture
 			// 
@@ -301,10 +301,10 @@ namespace ProfileTargetEditor
 			this.m_btnDPAperture.Name = "m_btnDPAperture";
 			this.m_btnDPAperture.Selected = false;
 			this.m_btnDPAperture.TextVerticalCentered = true;
-			this.m_btnDPAperture.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnDPAperture.XRiteFontSize = ((XRite.UI.EFontSize)(1));
-			this.m_btnDPAperture.XRiteFontStyle = ((XRite.UI.EFontStyle)(0));
-			this.m_btnDPAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnDPAperture.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnDPAperture.XRiteFontSize = XRite.UI.EFontSize.Small;
+			this.m_btnDPAperture.XRiteFontStyle = XRite.UI.EFontStyle.Regular;
+			this.m_btnDPAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			this.m_btnDPAperture.Click += new System.EventHandler(this.m_btnDPAperture_Click);
 			// 
 			// m_lblCustomAperture
@@ -316,8 +316,8 @@ namespace ProfileTargetEditor
 			this.m_lblCustomAperture.ForeColor = System.Drawing.Color.Black;
 			this.m_lblCustomAperture.Name = "m_lblCustomAperture";
 			this.m_lblCustomAperture.PaintBorder = false;
-			this.m_lblCustomAperture.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_lblCustomAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblCustomAperture.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_lblCustomAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_btnCustomAperture
 			// 
@@ -330,10 +330,10 @@ namespace ProfileTargetEditor
 			this.m_btnCustomAperture.Name = "m_btnCustomAperture";
 			this.m_btnCustomAperture.Selected = false;
 			this.m_btnCustomAperture.TextVerticalCentered = true;
-			this.m_btnCustomAperture.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnCustomAperture.XRiteFontSize = ((XRite.UI.EFontSize)(1));
-			this.m_btnCustomAperture.XRiteFontStyle = ((XRite.UI.EFontStyle)(0));
-			this.m_btnCustomAperture.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnCustomAperture.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnCustomAperture.XRiteFontSize = XRite.UI.EFontSize.Small;
+			this.m_btnCustomAperture.XRiteFontStyle = XRite.UI.EFontStyle.Regular;
+			this.m_btnCustomAperture.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			this.m_btnCustomAperture.Click += new System.EventHandler(this.m_btnCustomAperture_Click);
 			// 
 			// m_btnCustomWidth
@@ -353,10 +353,10 @@ namespace ProfileTargetEditor
 			this.m_btnCustomWidth.PaintBorder = false;
 			this.m_btnCustomWidth.Selected = false;
 			this.m_btnCustomWidth.TextVerticalCentered = true;
-			this.m_btnCustomWidth.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnCustomWidth.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_btnCustomWidth.XRiteFontStyle = ((XRite.UI.EFontStyle)(2));
-			this.m_btnCustomWidth.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnCustomWidth.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnCustomWidth.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_btnCustomWidth.XRiteFontStyle = XRite.UI.EFontStyle.Italic;
+			this.m_btnCustomWidth.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_btnCustomHeight
 			// 
@@ -375,10 +375,10 @@ namespace ProfileTargetEditor
 			this.m_btnCustomHeight.PaintBorder = false;
 			this.m_btnCustomHeight.Selected = false;
 			this.m_btnCustomHeight.TextVerticalCentered = true;
-			this.m_btnCustomHeight.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.m_btnCustomHeight.XRiteFontSize = ((XRite.UI.EFontSize)(7));
-			this.m_btnCustomHeight.XRiteFontStyle = ((XRite.UI.EFontStyle)(2));
-			this.m_btnCustomHeight.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_btnCustomHeight.TransparentColor = System.Drawing.Color.FromArgb(255, 0, 0);
+			this.m_btnCustomHeight.XRiteFontSize = XRite.UI.EFontSize.Normal;
+			this.m_btnCustomHeight.XRiteFontStyle = XRite.UI.EFontStyle.Italic;
+			this.m_btnCustomHeight.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// m_lblMultiplySymbol
 			// 
@@ -389,8 +389,8 @@ namespace ProfileTargetEditor
 			this.m_lblMultiplySymbol.ForeColor = System.Drawing.Color.Black;
 			this.m_lblMultiplySymbol.Name = "m_lblMultiplySymbol";
 			this.m_lblMultiplySymbol.PaintBorder = false;
-			this.m_lblMultiplySymbol.XRiteFontSize = ((XRite.UI.EFontSize)(11));
-			this.m_lblMultiplySymbol.XRiteFontType = ((XRite.UI.EFontType)(0));
+			this.m_lblMultiplySymbol.XRiteFontSize = XRite.UI.EFontSize.Large;
+			this.m_lblMultiplySymbol.XRiteFontType = XRite.UI.EFontType.SansSerif;
 			// 
 			// $this
 			// 
@@ -644,14 +644,14 @@ namespace ProfileTargetEditor
 		/// </summary>
 		public void SetMinMaxPreInkLimiting(int iMaxPreInkLimit, int iMinPreInkLimit)
 		{
-			m_btnPreInkLimiting.SetMaxValue((float) iMaxPreInkLimit);
-			m_btnPreInkLimiting.SetMinValue((float) iMinPreInkLimit);
+			m_btnPreInkLimiting.SetMaxValue(iMaxPreInkLimit);
+			m_btnPreInkLimiting.SetMinValue(iMinPreInkLimit);
 		}
 
 		public void SetMinMaxOutputTargetLength(int iMaxLength, int iMinLength)
 		{
-			m_btnOutputTargetLength.SetMaxValue((float) iMaxLength);
-			m_btnOutputTargetLength.SetMinValue((float) iMinLength);
+			m_btnOutputTargetLength.SetMaxValue(iMaxLength);
+			m_btnOutputTargetLength.SetMinValue(iMinLength);
 		}
     
 		public bool SaveButtonSelected
